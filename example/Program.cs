@@ -13,8 +13,7 @@ public static class Program
 
 	static void Main()
 	{
-		Load("Menu");
-		Frame();
+		Run("load Menu");
 		Report();
 		string line;
 		while ((line = Console.ReadLine()) != null)
@@ -120,7 +119,7 @@ public static class Program
 		{
 		case "load":
 			Load(argument);
-			return;
+			break;
 		case "button":
 			GUILayout.Clicked = argument;
 			Frame();
