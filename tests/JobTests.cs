@@ -18,9 +18,14 @@ public class JobTests
 		Microphone.amplitude = 0;
 	}
 
+	static GameObject Find(string name)
+	{
+		return GameObject.All.Single(o => o.name == name);
+	}
+
 	static bool Shown(string name)
 	{
-		return GameObject.All.Single(o => o.name == name).activeSelf;
+		return Find(name).activeSelf;
 	}
 
 	[Fact]
@@ -119,10 +124,11 @@ public class JobTests
 		Program.Run("click Touch Off");
 		Program.Run("tap");
 		Assert.Empty(Played);
+		Animator animator = Find("Touch On").GetComponent<Animator>();
 		Program.Run("press Touch On");
-		Assert.True(GameObject.All.Single(o => o.name == "Touch On").GetComponent<Animator>().GetBool("IsPressed"));
+		Assert.True(animator.GetBool("IsPressed"));
 		Program.Run("release Touch On");
-		Assert.False(GameObject.All.Single(o => o.name == "Touch On").GetComponent<Animator>().GetBool("IsPressed"));
+		Assert.False(animator.GetBool("IsPressed"));
 	}
 
 	[Fact]
@@ -151,12 +157,12 @@ public class JobTests
 	public void WheelSpinsBySwipeAndPlaysTheSegmentItStopsIn()
 	{
 		Program.Run("load Fart Wheel");
-		Transform wheel = GameObject.All.Single(o => o.name == "Wheel").transform;
+		Transform wheel = Find("Wheel").transform;
 		Program.Run("swipe down");
 		Program.Run("wait 0.1");
 		Assert.InRange(wheel.rotation.eulerAngles.z, 180, 360);
 		Program.Run("load Fart Wheel");
-		wheel = GameObject.All.Single(o => o.name == "Wheel").transform;
+		wheel = Find("Wheel").transform;
 		Program.Run("swipe up");
 		Program.Run("wait 0.1");
 		Assert.InRange(wheel.rotation.eulerAngles.z, 0, 180);
@@ -197,7 +203,7 @@ public class JobTests
 	{
 		Program.Run("load Granade");
 		Program.Run("click Granade");
-		Assert.True(GameObject.All.Single(o => o.name == "Blast").GetComponent<Animator>().GetBool("Start"));
+		Assert.True(Find("Blast").GetComponent<Animator>().GetBool("Start"));
 		Assert.False(Shown("Granade") || Shown("Pin"));
 	}
 }
