@@ -70,7 +70,7 @@ public static class Program
 			wheel.AddComponent<AudioSource>();
 			FartWheel fartWheel = wheel.AddComponent<FartWheel>();
 			fartWheel.Weel = wheel.transform;
-			fartWheel.AudioList = Clips(17);
+			fartWheel.AudioList = Clips(18);
 			break;
 		case "Jokes":
 			GameObject list = new GameObject("List");
@@ -84,7 +84,7 @@ public static class Program
 				joke.StroyBoardObj = stories;
 				StoryBord board = new GameObject("Story " + story).AddComponent<StoryBord>();
 				board.StoryBordINdex = story;
-				for (int page = 1; page <= 3; page++)
+				for (int page = 1; page <= (story == 1 ? 1 : 3); page++)
 					board.StoryLines.Add(new GameObject("Story " + story + " Page " + page));
 				board.StoryLines.ForEach(o => o.SetActive(false));
 				board.gameObject.SetActive(false);

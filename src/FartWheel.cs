@@ -89,7 +89,7 @@ public class FartWheel : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// z is from eulerAngles, so it lies in 0 to 360. AudioList needs 17 entries. Example: 275 is
+	/// z is from eulerAngles, so it lies in 0 to 360. AudioList needs 18 entries. Example: 275 is
 	/// above 260, so it plays entry 4.
 	/// </summary>
 	void PlaySound(float i)
@@ -145,6 +145,9 @@ public class FartWheel : MonoBehaviour {
 		}else if(i > 20f)
 		{
 			GetComponent<AudioSource>().PlayOneShot(AudioList[16].Clip,AudioList[16].Volume);
+		}else
+		{
+			GetComponent<AudioSource>().PlayOneShot(AudioList[17].Clip,AudioList[17].Volume);
 		}
 	}
 }

@@ -184,6 +184,10 @@ public class Fart_Machin : MonoBehaviour {
 
 			}
 
+		}else
+		{
+			// While the mode is off the baseline follows the phone, so switching it on at rest plays nothing.
+			previosAccleration= Input.acceleration;
 		}
 
 

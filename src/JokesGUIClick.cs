@@ -13,6 +13,7 @@ public class JokesGUIClick : MonoBehaviour {
 		case enumJokeClickType.Home:
 			LIstRoot.SetActive(true);
 			StoryBordRoot.SetActive(false);
+			StoryBord.instance.gameObject.SetActive(false);
 			break;
 		case enumJokeClickType.Next:
 			// Paging goes to StoryBord.instance, which is the most recently enabled board.

@@ -26,11 +26,11 @@ public class StoryBord : MonoBehaviour {
 	public void MoveNext()
 	{
 		StoryLineIndex ++;
-		// The index is clamped to the last page.
+		// The index is clamped to the last page, which stays shown.
 		if(StoryLineIndex >= StoryLines.Count)
 		{
 			StoryLineIndex = StoryLines.Count -1;
-
+			return;
 		}
 		StoryLines[StoryLineIndex -1].SetActive(false);
 		StoryLines[StoryLineIndex].SetActive(true);
@@ -39,10 +39,11 @@ public class StoryBord : MonoBehaviour {
 	public void MovePrevious()
 	{
 		StoryLineIndex --;
-		// The index is clamped to the first page.
-		if(StoryLineIndex <= 0)
+		// The index is clamped to the first page, which stays shown.
+		if(StoryLineIndex < 0)
 		{
 			StoryLineIndex = 0;
+			return;
 		}
 		StoryLines[StoryLineIndex +1].SetActive(false);
 		StoryLines[StoryLineIndex].SetActive(true);

@@ -76,10 +76,11 @@ public class JobTests
 	public void ShakePastTheThresholdPlays()
 	{
 		Program.Run("load Fart Machine");
+		Program.Run("shake 0 0 -1");
 		Program.Run("click Movement On");
-		Program.Run("shake 0 0 0.2");
+		Program.Run("shake 0 0 -0.8");
 		Assert.Empty(Played);
-		Program.Run("shake 0 0 1");
+		Program.Run("shake 0 0 0");
 		Assert.Single(Played);
 	}
 
@@ -172,12 +173,17 @@ public class JobTests
 			angle = wheel.rotation.eulerAngles.z;
 			Program.Run("wait 0.02");
 		}
-		// The segments count down from 340-360 (the first clip); 0-20 has no clip.
-		int segment = (int)((360 - angle) / 20);
-		if (segment < 17)
-			Assert.Same(wheel.GetComponent<FartWheel>().AudioList[segment].Clip, Played.Single().clip);
-		else
-			Assert.Empty(Played);
+		// The segments count down from 340-360 (the first clip) to 0-20 (the last).
+		Assert.Same(wheel.GetComponent<FartWheel>().AudioList[(int)((360 - angle) / 20)].Clip, Played.Single().clip);
+		Program.Run("load Fart Wheel");
+		wheel = Find("Wheel").transform;
+		Program.Run("swipe down");
+		for (int frame = 0; frame < 1000 && Played.Count == 0; frame++)
+		{
+			wheel.Rotate(new Vector3(0, 0, 10 - wheel.rotation.eulerAngles.z));
+			Program.Run("wait 0.02");
+		}
+		Assert.Same(wheel.GetComponent<FartWheel>().AudioList[17].Clip, Played.Single().clip);
 	}
 
 	[Fact]
@@ -196,6 +202,10 @@ public class JobTests
 		Program.Run("click Home");
 		Assert.True(Shown("List"));
 		Assert.False(Shown("Stories"));
+		Program.Run("click Joke 1");
+		Program.Run("click Next");
+		Program.Run("click Previous");
+		Assert.True(Shown("Story 1 Page 1") && !Shown("Story 2"));
 	}
 
 	[Fact]
