@@ -13,11 +13,11 @@ public class Fart_Machin : MonoBehaviour {
 	float NextTouchStop;
 
 	public float threshHold =0.3f;
-	Vector3 previosAccleration = Vector3.zero;
+	Vector3 previousAcceleration = Vector3.zero;
 	float[] smooth = new float[2];
 	public float DelayOnToNext =5;
 	float NextTriggerStop;
-	float NextVoiseStop;
+	float NextVoiceStop;
 	public bool isDebugMode;
 	public float AmplitudeVal =15f;
 	public bool isCushion;
@@ -122,7 +122,7 @@ public class Fart_Machin : MonoBehaviour {
 
 		if(isReccordingMOde)
 		{
-			if(NextVoiseStop>Time.time)
+			if(NextVoiceStop>Time.time)
 				return;
 
 			if(MicControlC.Instance.loudness >AmplitudeVal)
@@ -132,7 +132,7 @@ public class Fart_Machin : MonoBehaviour {
 					AudioManager.PlaySoundFx(item);
 				// The microphone waits for the whole clip plus 0.1 s, so the app does not react to
 				// its own sound.
-				NextVoiseStop = Time.time + item.Clip.length +0.1f;
+				NextVoiceStop = Time.time + item.Clip.length +0.1f;
 				StopPartical = Time.time +item.Clip.length;
 				if(FartPartical)
 					FartPartical.SetActive(true);
@@ -156,13 +156,13 @@ public class Fart_Machin : MonoBehaviour {
 
 			// The distance is measured from the acceleration saved at the last shake that passed
 			// the threshold, not from the previous frame.
-			diff = Vector3.Distance(previosAccleration , Input.acceleration);
+			diff = Vector3.Distance(previousAcceleration , Input.acceleration);
 			if(threshHold < Mathf.Abs(diff) )
 			{
 
 				if(!isMoveStarted)
 				{
-					cointc++;
+					triggerCount++;
 					clsAudio item = AudioList[MyRandomSystem.GetRandomNumber(0,AudioList.Count)];
 
 
@@ -178,7 +178,7 @@ public class Fart_Machin : MonoBehaviour {
 						FartPartical.SetActive(true);
 				}
 				// The baseline moves only when the threshold is passed.
-				previosAccleration= Input.acceleration;
+				previousAcceleration= Input.acceleration;
 			}else
 			{
 
@@ -187,14 +187,14 @@ public class Fart_Machin : MonoBehaviour {
 		}else
 		{
 			// While the mode is off the baseline follows the phone, so switching it on at rest plays nothing.
-			previosAccleration= Input.acceleration;
+			previousAcceleration= Input.acceleration;
 		}
 
 
 	}
 	float diff;
-	int cointc;
-	int RcCoint;
+	int triggerCount;
+	int recordingCount;
 	bool isMoveStarted;
 	float amp;
 	void OnGUI()
@@ -202,9 +202,9 @@ public class Fart_Machin : MonoBehaviour {
 		if(isDebugMode)
 		{
 			
-			GUILayout.Label(cointc.ToString());
+			GUILayout.Label(triggerCount.ToString());
 			GUILayout.Label(diff.ToString());
-			GUILayout.Label(RcCoint.ToString());
+			GUILayout.Label(recordingCount.ToString());
 			GUILayout.Label(amp.ToString());
 			GUILayout.Label(MicControlC.Instance.loudness.ToString());
 			if(isTouch)
