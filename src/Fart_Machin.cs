@@ -82,10 +82,9 @@ public class Fart_Machin : MonoBehaviour {
 		
 
 
-		float SpeedFactort = item.Clip.length/4;
 		// The cooldown is half the clip's length. Example: a 2 s clip accepts the next tap after 1
 		// s.
-		NextTouchStop = Time.time +SpeedFactort *2;
+		NextTouchStop = Time.time +item.Clip.length/2;
 
 		StopPartical = Time.time +item.Clip.length;
 		if(FartPartical)
@@ -105,8 +104,7 @@ public class Fart_Machin : MonoBehaviour {
 
 
 
-		float SpeedFactort = item.Clip.length/4;
-		NextTouchStop = Time.time +SpeedFactort *2;
+		NextTouchStop = Time.time +item.Clip.length/2;
 
 		StopPartical = Time.time +item.Clip.length;
 		if(FartPartical)
@@ -170,8 +168,7 @@ public class Fart_Machin : MonoBehaviour {
 					if(item != null)
 						AudioManager.PlaySoundFx(item);
 
-					float SpeedFactort = item.Clip.length/4;
-					NextTriggerStop = Time.time +SpeedFactort *2;
+					NextTriggerStop = Time.time +item.Clip.length/2;
 					isMoveStarted = true;
 					StopPartical = Time.time +item.Clip.length;
 					if(FartPartical)
@@ -179,9 +176,6 @@ public class Fart_Machin : MonoBehaviour {
 				}
 				// The baseline moves only when the threshold is passed.
 				previousAcceleration= Input.acceleration;
-			}else
-			{
-
 			}
 
 		}else
