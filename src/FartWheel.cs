@@ -9,11 +9,11 @@ public class FartWheel : MonoBehaviour {
 
 	public float DragThrashHole =1f;
 	public Transform Weel;
-	bool isSwiptStarted =false;
+	bool isSwipeStarted =false;
 	float y;
 	float Power;
 	float speed;
-	float temSpeed;
+	float currentSpeed;
 	public List<clsAudio> AudioList = new List<clsAudio>();
 	float SpeedReducer;
 
@@ -45,9 +45,9 @@ public class FartWheel : MonoBehaviour {
 		{
 			isSwipeUp =false;
 		}
-		isSwiptStarted = true;
+		isSwipeStarted = true;
 		// Each swipe restarts from full speed, with a new deceleration rate from 0.5 to 2.3.
-		temSpeed = SpeedRoate;
+		currentSpeed = SpeedRoate;
 		SpeedReducer = Random.Range(0.5f,2.3f);
 	}
 
@@ -55,21 +55,21 @@ public class FartWheel : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		temSpeed = SpeedRoate;
+		currentSpeed = SpeedRoate;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if(isSwiptStarted)
+		if(isSwipeStarted)
 		{
 			// Easing toward -1 rather than 0 lets the speed actually cross zero and end the spin.
 			// Example: speed 5, reducer 1, deltaTime 0.02 gives 5 - 0.02 * 6 = 4.88.
-			temSpeed= Mathf.Lerp(temSpeed,-1,Time.deltaTime *SpeedReducer);
+			currentSpeed= Mathf.Lerp(currentSpeed,-1,Time.deltaTime *SpeedReducer);
 
 
-			if(temSpeed < 0)
+			if(currentSpeed < 0)
 			{
-				isSwiptStarted =false;
+				isSwipeStarted =false;
 
 
 				PlaySound(Weel.rotation.eulerAngles.z);
@@ -80,69 +80,69 @@ public class FartWheel : MonoBehaviour {
 			// The speed is degrees per frame, and an upward swipe turns the wheel the other way.
 			if(isSwipeUp)
 			{
-				Weel.Rotate( new Vector3(0,0,temSpeed));
+				Weel.Rotate( new Vector3(0,0,currentSpeed));
 			}else
 			{
-				Weel.Rotate( new Vector3(0,0,-temSpeed));
+				Weel.Rotate( new Vector3(0,0,-currentSpeed));
 			}
 		}
 	}
 
 	/// <summary>
-	/// z is from eulerAngles, so it lies in 0 to 360. AudioList needs 18 entries. Example: 275 is
-	/// above 260, so it plays entry 4.
+	/// angle is the z of eulerAngles, so it lies in 0 to 360. AudioList needs 18 entries. Example:
+	/// 275 is above 260, so it plays entry 4.
 	/// </summary>
-	void PlaySound(float i)
+	void PlaySound(float angle)
 	{
-		if(i > 340f)
+		if(angle > 340f)
 		{
 			GetComponent<AudioSource>().PlayOneShot(AudioList[0].Clip,AudioList[0].Volume);
-		}else if(i > 320f)
+		}else if(angle > 320f)
 		{
 			GetComponent<AudioSource>().PlayOneShot(AudioList[1].Clip,AudioList[1].Volume);
-		}else if(i > 300f)
+		}else if(angle > 300f)
 		{
 			GetComponent<AudioSource>().PlayOneShot(AudioList[2].Clip,AudioList[2].Volume);
-		}else if(i > 280f)
+		}else if(angle > 280f)
 		{
 			GetComponent<AudioSource>().PlayOneShot(AudioList[3].Clip,AudioList[3].Volume);
-		}else if(i > 260f)
+		}else if(angle > 260f)
 		{
 			GetComponent<AudioSource>().PlayOneShot(AudioList[4].Clip,AudioList[4].Volume);
-		}else if(i > 240f)
+		}else if(angle > 240f)
 		{
 			GetComponent<AudioSource>().PlayOneShot(AudioList[5].Clip,AudioList[5].Volume);
-		}else if(i > 220f)
+		}else if(angle > 220f)
 		{
 			GetComponent<AudioSource>().PlayOneShot(AudioList[6].Clip,AudioList[6].Volume);
-		}else if(i > 200f)
+		}else if(angle > 200f)
 		{
 			GetComponent<AudioSource>().PlayOneShot(AudioList[7].Clip,AudioList[7].Volume);
-		}else if(i > 180f)
+		}else if(angle > 180f)
 		{
 			GetComponent<AudioSource>().PlayOneShot(AudioList[8].Clip,AudioList[8].Volume);
-		}else if(i > 160f)
+		}else if(angle > 160f)
 		{
 			GetComponent<AudioSource>().PlayOneShot(AudioList[9].Clip,AudioList[9].Volume);
-		}else if(i > 140f)
+		}else if(angle > 140f)
 		{
 			GetComponent<AudioSource>().PlayOneShot(AudioList[10].Clip,AudioList[10].Volume);
-		}else if(i > 120f)
+		}else if(angle > 120f)
 		{
 			GetComponent<AudioSource>().PlayOneShot(AudioList[11].Clip,AudioList[11].Volume);
-		}else if(i > 100f)
+		}else if(angle > 100f)
 		{
 			GetComponent<AudioSource>().PlayOneShot(AudioList[12].Clip,AudioList[12].Volume);
-		}else if(i > 80f)
+		}else if(angle > 80f)
 		{
 			GetComponent<AudioSource>().PlayOneShot(AudioList[13].Clip,AudioList[13].Volume);
-		}else if(i > 60f)
+		}else if(angle > 60f)
 		{
 			GetComponent<AudioSource>().PlayOneShot(AudioList[14].Clip,AudioList[14].Volume);
-		}else if(i > 40f)
+		}else if(angle > 40f)
 		{
 			GetComponent<AudioSource>().PlayOneShot(AudioList[15].Clip,AudioList[15].Volume);
-		}else if(i > 20f)
+		}else if(angle > 20f)
 		{
 			GetComponent<AudioSource>().PlayOneShot(AudioList[16].Clip,AudioList[16].Volume);
 		}else
