@@ -8,8 +8,8 @@ public class StoryRoot : MonoBehaviour {
     {
         // If "StoryIndex" was never saved, the board with index 0 is used. If no board matches,
         // nothing is shown.
-        int stroyIndex = PlayerPrefs.GetInt("StoryIndex", 0);
-        StoryBord item = StoryBords.Find((StoryBord m) => { return m.StoryBordINdex ==stroyIndex; });
+        int storyIndex = PlayerPrefs.GetInt("StoryIndex", 0);
+        StoryBord item = StoryBords.Find((StoryBord m) => { return m.StoryBordINdex ==storyIndex; });
         if (item != null)
         {
             item.gameObject.SetActive(true);
