@@ -5,14 +5,14 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Each job through the example's scenes and commands, one test at a time, since the engine's state
+/// Each toy through the example's scenes and commands, one test at a time, since the engine's state
 /// is static.
 /// </summary>
-public class JobTests
+public class SoundToyTests
 {
 	static List<(AudioClip clip, float volume)> Played = AudioSource.Played;
 
-	public JobTests()
+	public SoundToyTests()
 	{
 		Input.acceleration = Vector3.zero;
 		Microphone.amplitude = 0;
